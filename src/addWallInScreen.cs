@@ -285,7 +285,7 @@ public class addWallInScreen : MonoBehaviour {
 				}
 			}else if(isPipeAddContinue){
 				
-				addWallsInScreen();
+				addWallsInScreenContinue();
 
 				// The spawn after a mode switch uses a longer 5 s delay, then play returns to
 				// single walls.
@@ -294,7 +294,7 @@ public class addWallInScreen : MonoBehaviour {
 				single_wall_count = 0;
 				
 			}else if(isPipeAddContinueWithZigZag){
-				addWallsInScreen();
+				addWallsInScreenContinueZigZac();
 
 				checkMaxTime = 5f;
 				isPipeAddRandom = true;
@@ -302,7 +302,7 @@ public class addWallInScreen : MonoBehaviour {
 				
 			}else if(isPipeAddDiffShape){
 				checkMaxTime = 2f;
-				addWallsInScreen();
+				addWallsInScreenDiffShape();
 				isPipeAddRandom = true;
 				single_wall_count = 0;
 			}

@@ -35,6 +35,25 @@ public class GameTests : HostTest
 	}
 
 	[Fact]
+	public void SingleWallsGiveWayToFiveColumns()
+	{
+		StartGame();
+		Run("tap info");
+		HashSet<GameObject> seen = new HashSet<GameObject>();
+		for (int frame = 0; frame < 45 * 30; frame++)
+		{
+			PlayerLoop.Frame(1 / 30f);
+			List<float> laid = Walls().Where(seen.Add).Select(o => o.transform.position.x).ToList();
+			if (laid.Count < 2) continue;
+			Assert.True(seen.Count >= 15);
+			Assert.Equal(5, laid.Count);
+			for (int i = 1; i < 5; i++) Assert.Equal(1.5f, laid[i] - laid[i - 1], 3);
+			return;
+		}
+		Assert.Fail("no five-column spawn in 45 s");
+	}
+
+	[Fact]
 	public void TwentyFifthGameSetsThePlayCountAchievement()
 	{
 		PlayerPrefs.SetInt("playCount", 23);
