@@ -97,14 +97,14 @@ public static class Host
 	public static void Run(string line)
 	{
 		string[] words = line.Trim().Split(' ', 2);
-		string arg = words.Length > 1 ? words[1].Trim() : "";
+		string command = words[0], arg = words.Length > 1 ? words[1].Trim() : "";
 		float seconds;
-		if (words[0] == "wait" && float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+		if (command == "wait" && float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
 		{
 			for (int i = 0; i < Math.Round(seconds / frameTime) && !PlayerLoop.quit; i++)
 				PlayerLoop.Frame(frameTime);
 		}
-		else if (words[0] == "tap" && GameObject.Find(arg) != null)
+		else if (command == "tap" && GameObject.Find(arg) != null)
 		{
 			Vector3 at = Camera.main.WorldToScreenPoint(GameObject.Find(arg).transform.position);
 			Input.Press(at);
@@ -112,20 +112,20 @@ public static class Host
 			Input.Release(at);
 			PlayerLoop.Frame(frameTime);
 		}
-		else if (words[0] == "tap")
+		else if (command == "tap")
 			Console.WriteLine("No object named '" + arg + "' in this scene");
-		else if (line.Trim() == "back")
+		else if (command == "back")
 		{
 			Input.PressKey(KeyCode.Escape);
 			PlayerLoop.Frame(frameTime);
 		}
-		else if (line.Trim() == "online")
+		else if (command == "online")
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-		else if (line.Trim() == "offline")
+		else if (command == "offline")
 			Application.internetReachability = NetworkReachability.NotReachable;
-		else if (line.Trim() == "show")
+		else if (command == "show")
 			Show();
-		else if (line.Trim() != "")
+		else if (command != "")
 			Console.WriteLine("Unknown command: " + line.Trim() + " (wait S, tap NAME, back, online, offline, show)");
 	}
 

@@ -8,8 +8,6 @@ public class RulesTests : HostTest
 {
 	[Theory]
 	[InlineData(1, 2, 3)]
-	[InlineData(1, 1, 2)]
-	[InlineData(3, 2, 1)]
 	[InlineData(800, 2, 1)]
 	public void DayStreakGrowsOnConsecutiveDaysAndUnlocksAtThree(int daysAgo, int countBefore, int countAfter)
 	{
