@@ -137,9 +137,11 @@ public static class Host
 			string text = "  " + o.name + " " + o.transform.position;
 			SpriteRenderer renderer = o.GetComponent<SpriteRenderer>();
 			if (renderer != null) text += " sprite " + (renderer.sprite == null ? "none" : renderer.sprite.name);
-			if (o.GetComponent<TextMesh>() != null) text += " text \"" + o.GetComponent<TextMesh>().text + "\"";
+			TextMesh mesh = o.GetComponent<TextMesh>();
+			if (mesh != null) text += " text \"" + mesh.text + "\"";
 			if (o.rigidbody2D != null) text += " velocity " + o.rigidbody2D.velocity;
-			if (o.GetComponent<AudioSource>() != null) text += o.GetComponent<AudioSource>().isPlaying ? " playing" : " silent";
+			AudioSource audio = o.GetComponent<AudioSource>();
+			if (audio != null) text += audio.isPlaying ? " playing" : " silent";
 			Console.WriteLine(text);
 		}
 	}

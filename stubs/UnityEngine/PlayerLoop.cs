@@ -41,8 +41,8 @@ namespace UnityEngine
 		{
 			Time.deltaTime = deltaTime;
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-			foreach (GameObject o in scene.ToArray())
-				foreach (Component c in o.components.ToArray())
+			foreach (GameObject o in scene)
+				foreach (Component c in o.components)
 					if (c is MonoBehaviour) behaviours.Add((MonoBehaviour)c);
 			foreach (MonoBehaviour b in behaviours)
 				if (!b.started)
