@@ -32,22 +32,23 @@ public class day : MonoBehaviour {
 				if (preMonth == myMonth) {
 					if ((myDay - 1) == preDay) {
 						dayCount = dayCount + 1;
-					} else {
+					} else if (myDay != preDay) {
 						dayCount = 1;
 					}
 				} else {
 					// Across a month boundary, the streak grows only if the last play was on the
-					// 30th or later and today is the 1st.
-					if (preDay >= 30 && myDay == 1) {
+					// last day of the month before and today is the 1st; else it starts again.
+					if (preMonth + 1 == myMonth && preDay == DateTime.DaysInMonth (preYear, preMonth) && myDay == 1) {
 						dayCount = dayCount + 1;
-					} 
+					} else {
+						dayCount = 1;
+					}
 				}
 
 			} else {
-				// New Year's Day continues the streak only if the last play was on or after 30
-				// December.
+				// New Year's Day continues the streak only if the last play was on 31 December.
 				if (preMonth == 12 && myMonth == 1) {
-					if (preDay >= 30 && myDay == 1) {
+					if (preDay == 31 && myDay == 1) {
 						dayCount = dayCount + 1;
 					} else {
 						dayCount = 1;

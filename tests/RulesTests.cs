@@ -8,6 +8,8 @@ public class RulesTests : HostTest
 {
 	[Theory]
 	[InlineData(1, 2, 3)]
+	[InlineData(0, 2, 2)]
+	[InlineData(40, 2, 1)]
 	[InlineData(800, 2, 1)]
 	public void DayStreakGrowsOnConsecutiveDaysAndUnlocksAtThree(int daysAgo, int countBefore, int countAfter)
 	{
