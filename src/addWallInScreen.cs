@@ -23,7 +23,7 @@ public class addWallInScreen : MonoBehaviour {
 	/// <summary>
 	/// Scaled by 0.9 and then held at no less than 2.5 on each difficulty step.
 	/// </summary>
-	float gap=0.01f;
+	float gap=2.5f;
 	float posUpY;
 	float posDownY;
 	float setY;

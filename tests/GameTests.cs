@@ -54,6 +54,23 @@ public class GameTests : HostTest
 	}
 
 	[Fact]
+	public void OpeningsDoNotWidenAtTheFirstDifficultyStep()
+	{
+		StartGame();
+		Run("tap info");
+		HashSet<GameObject> seen = new HashSet<GameObject>();
+		List<float> openings = new List<float>();
+		for (int frame = 0; frame < 75 * 30; frame++)
+		{
+			PlayerLoop.Frame(1 / 30f);
+			foreach (GameObject egg in PlayerLoop.objects.Where(o => o.name == "egg(Clone)" && seen.Add(o)))
+				openings.Add(Walls().Single(o => o.transform.position.x == egg.transform.position.x).transform.position.y - egg.transform.position.y);
+		}
+		Assert.True(openings.Count > 21);
+		Assert.All(openings, opening => Assert.Equal(openings[0], opening, 3));
+	}
+
+	[Fact]
 	public void TwentyFifthGameSetsThePlayCountAchievement()
 	{
 		PlayerPrefs.SetInt("playCount", 23);
