@@ -112,8 +112,8 @@ public class clickButton : MonoBehaviour {
 		}
 		if(isClick)
 		{
-			// Moving more than 5 pixels from the press point cancels the highlight, treating it as
-			// a drag.
+			// Moving more than 5 pixels from the press point cancels the highlight and the action,
+			// treating it as a drag.
 			dist = Mathf.Sqrt(Mathf.Pow(posX-Input.mousePosition.x,2) + Mathf.Pow(posY-Input.mousePosition.y,2));
 			if(dist > 5)
 			{
@@ -123,7 +123,7 @@ public class clickButton : MonoBehaviour {
 			}
 		}
 
-		if (Input.GetMouseButtonUp (0) && Physics.Raycast (ray, out hitInfo, Mathf.Infinity) && hitInfo.collider.gameObject == this.gameObject) {
+		if (Input.GetMouseButtonUp (0) && (isClick || strName.Equals ("music") || strName.Equals ("sound")) && Physics.Raycast (ray, out hitInfo, Mathf.Infinity) && hitInfo.collider.gameObject == this.gameObject) {
 			
 			isClick = false;
 			if (strName.Equals ("music")) {

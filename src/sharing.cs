@@ -65,7 +65,7 @@ public class sharing : MonoBehaviour {
 			}
 		}
 		
-		if (Input.GetMouseButtonUp (0) && Physics.Raycast (ray, out hitInfo, Mathf.Infinity) && hitInfo.collider.gameObject == this.gameObject) 
+		if (Input.GetMouseButtonUp (0) && isClick && Physics.Raycast (ray, out hitInfo, Mathf.Infinity) && hitInfo.collider.gameObject == this.gameObject) 
 		{			
 			isClick = false;
 			if(strName.Equals("twitter"))
