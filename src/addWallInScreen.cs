@@ -118,7 +118,7 @@ public class addWallInScreen : MonoBehaviour {
 	/// <summary>
 	/// Five columns 3 units apart; even-indexed columns are raised by 1.5.
 	/// </summary>
-	void addWallsInScreenContinueZigZac(){
+	void addWallsInScreenContinueZigZag(){
 		
 		diffY = Random.Range (-posY*diffYPower,posY*diffYPower);
 		posUpY = posY+gap+diffY;
@@ -294,7 +294,7 @@ public class addWallInScreen : MonoBehaviour {
 				single_wall_count = 0;
 				
 			}else if(isPipeAddContinueWithZigZag){
-				addWallsInScreenContinueZigZac();
+				addWallsInScreenContinueZigZag();
 
 				checkMaxTime = 5f;
 				isPipeAddRandom = true;
