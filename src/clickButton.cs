@@ -177,7 +177,7 @@ public class clickButton : MonoBehaviour {
 				} else if (strName.Equals ("rate")) {
 						if (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork ||
 								Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork) {
-							Application.OpenURL ("https://play.google.com/store/apps/details?id=com.CyroTec.CountryBirds");
+							Application.OpenURL ("https://play.google.com/store/apps/details?id=" + helper.PACKAGE_NAME);
 						} else {
 								dialogShowtime = 0;
 								setDialog(0);
