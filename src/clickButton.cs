@@ -57,7 +57,7 @@ public class clickButton : MonoBehaviour {
 		Vector3 dialogPos;
 		dialogPos = GameObject.Find ("internetDialog").transform.position;
 		dialogPos.x = pos;
-		GameObject.Find ("internetDialog").GetComponent<Transform> ().transform.position = dialogPos;
+		GameObject.Find ("internetDialog").transform.position = dialogPos;
 		
 	}
 
@@ -76,7 +76,7 @@ public class clickButton : MonoBehaviour {
 		}
 			
 		// Back key: during play, return to the menu; on the menu (where "play" exists), quit.
-		if (Input.GetKeyDown(KeyCode.Escape)==true)
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			if(GameObject.Find ("backgroundTouch")!=null){
 		  		Application.LoadLevel("mainMenu");

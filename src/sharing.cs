@@ -143,7 +143,7 @@ public class sharing : MonoBehaviour {
 		Vector3 dialogPos;
 		dialogPos = GameObject.Find ("internetDialog").transform.position;
 		dialogPos.x = pos;
-		GameObject.Find ("internetDialog").GetComponent<Transform> ().transform.position = dialogPos;
+		GameObject.Find ("internetDialog").transform.position = dialogPos;
 		
 	}
 	
