@@ -1,12 +1,12 @@
 using UnityEngine;
 using System;
 
+/// <summary>
+/// Picks the day or night background and tracks the consecutive-day and day-and-night
+/// achievements.
+/// </summary>
 public class day : MonoBehaviour {
 	
-	/// <summary>
-	/// Picks the day or night background and tracks the consecutive-day and day-and-night
-	/// achievements.
-	/// </summary>
 	int currentSeconds;
 	int currentMinutes;
 	int currentHours;
